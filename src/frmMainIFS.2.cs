@@ -188,6 +188,8 @@ namespace F11temp
             {
                 for (iChoice = 0; iChoice < Grid.Rows.Count; iChoice++)
                 {
+                    // 5 marks "no match" for the fall-backs below, again for each row.
+                    lNum = 5;
                     // A cell whose Value is null throws here. The outer catch turns that into the
                     // "Input wrong" message and -1.
                     strN = Grid.Rows[iChoice].Cells[0].Value.ToString();

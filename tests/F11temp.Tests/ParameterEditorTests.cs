@@ -206,6 +206,25 @@ namespace F11temp.Tests
         }
 
         [Fact]
+        public void UnmatchedOnOffOrXYTextFallsBack()
+        {
+            string saved = Path.GetTempFileName();
+            using (frmMainIFS form = Start())
+            {
+                form.OpenParameterFile(Write(frmMainIFS.EmptyModule()));
+                Edit(form.dgvOption, "Auto Start", "On");
+                Edit(form.dgvOption, "Pause 1", "Maybe");
+                Edit(form.dgvOption, "Arc Compensation Temperature", "Off");
+                Edit(form.dgvOption, "Fibre Image Gap Set", "Z");
+                form.SaveParameterFile(saved);
+            }
+            ParameterModule result = Read(saved);
+            Assert.Equal(1u, result.SpliceOptionParameter.lEnableAutoStart);
+            Assert.Equal(0u, result.SpliceOptionParameter.lEnablePauseOne);
+            Assert.Equal(1u, result.SpliceOptionParameter.lFbrImgGap);
+        }
+
+        [Fact]
         public void OpenRefusesWrongLengthFileAndMissingLanguageFile()
         {
             ParameterModule module = frmMainIFS.EmptyModule();
