@@ -44,11 +44,11 @@ namespace F11temp
         /// </summary>
         public static object BytesToStruct(byte[] bytes, Type type)
         {
-            int size = global::System.Runtime.InteropServices.Marshal.SizeOf(type);
-            global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
-            global::System.Runtime.InteropServices.Marshal.Copy(bytes, 0, intPtr, size);
-            object structObj = global::System.Runtime.InteropServices.Marshal.PtrToStructure(intPtr, type);
-            global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+            int size = Marshal.SizeOf(type);
+            IntPtr intPtr = Marshal.AllocHGlobal(size);
+            Marshal.Copy(bytes, 0, intPtr, size);
+            object structObj = Marshal.PtrToStructure(intPtr, type);
+            Marshal.FreeHGlobal(intPtr);
             return structObj;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.IO.Ports;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -15,16 +16,16 @@ namespace F11temp
         /// </summary>
         public static byte[] StructToBytes(object structObj)
         {
-            int size = global::System.Runtime.InteropServices.Marshal.SizeOf(structObj);
+            int size = Marshal.SizeOf(structObj);
             byte[] array = new byte[size];
-            global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
+            IntPtr intPtr = Marshal.AllocHGlobal(size);
             // The true argument frees any unmanaged memory held by fields of the block before
             // copying. That block was only just allocated and holds nothing yet.
-            global::System.Runtime.InteropServices.Marshal.StructureToPtr(structObj, intPtr, true);
-            global::System.Runtime.InteropServices.Marshal.Copy(intPtr, array, 0, size);
+            Marshal.StructureToPtr(structObj, intPtr, true);
+            Marshal.Copy(intPtr, array, 0, size);
             // Freed only on the normal path; if StructureToPtr or Copy throws, the block is not
             // released.
-            global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+            Marshal.FreeHGlobal(intPtr);
             return array;
         }
 
