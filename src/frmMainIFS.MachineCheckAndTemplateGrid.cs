@@ -262,7 +262,7 @@ namespace F11temp {
                 sr = new StreamReader(aFile, Encoding.GetEncoding("utf-8"));
 
                 string nextLine;
-                int i = 0;
+                int iFlag = 0;
                 int row = 0;
 
                 // If the end marker is missing, every line after the start marker up to the end of
@@ -275,8 +275,8 @@ namespace F11temp {
                     }
 
                     // This test comes before the start-marker test on purpose. The marker line
-                    // itself sets i only after the test, so it never becomes a row.
-                    if (i == 1)
+                    // itself sets iFlag only after the test, so it never becomes a row.
+                    if (iFlag == 1)
                     {
                         Grid.Rows.Add();
                         Grid.Rows[row].HeaderCell.Value = nextLine;
@@ -285,7 +285,7 @@ namespace F11temp {
 
                     if (nextLine == "[SpTemp_Menu]")
                     {
-                        i = 1;
+                        iFlag = 1;
                     }
                 }
             }

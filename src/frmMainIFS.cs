@@ -17,16 +17,16 @@ namespace F11temp
         public static byte[] StructToBytes(object structObj)
         {
             int size = Marshal.SizeOf(structObj);
-            byte[] array = new byte[size];
+            byte[] bytes = new byte[size];
             IntPtr intPtr = Marshal.AllocHGlobal(size);
             // The true argument frees any unmanaged memory held by fields of the block before
             // copying. That block was only just allocated and holds nothing yet.
             Marshal.StructureToPtr(structObj, intPtr, true);
-            Marshal.Copy(intPtr, array, 0, size);
+            Marshal.Copy(intPtr, bytes, 0, size);
             // Freed only on the normal path; if StructureToPtr or Copy throws, the block is not
             // released.
             Marshal.FreeHGlobal(intPtr);
-            return array;
+            return bytes;
         }
 
         /// <summary>
@@ -46,10 +46,10 @@ namespace F11temp
             {
                 fileStream = new FileStream(langFile, FileMode.Open, FileAccess.Read);
                 streamReader = new StreamReader(fileStream, Encoding.GetEncoding("utf-8"));
-                string text = streamReader.ReadLine();
-                int num = 0;
-                int num2 = 0;
-                while (text != null)
+                string strLine = streamReader.ReadLine();
+                int iFlag = 0;
+                int iIndex = 0;
+                while (strLine != null)
                 {
                     // User types 0, 1 and 4 stop at the first end marker, so they get only the
                     // basic rows. Types 2 and 3 step over that marker and read on to
@@ -57,21 +57,21 @@ namespace F11temp
                     // indexes and reserved bytes) to the same grid.
                     if (iUserType == 1 || iUserType == 0 || iUserType == 4)
                     {
-                        if (text == "[SpMode_Menu_End]")
+                        if (strLine == "[SpMode_Menu_End]")
                         {
                             break;
                         }
                     }
                     else if (iUserType == 2 || iUserType == 3)
                     {
-                        if (text == "[SpMode_Menu_End]")
+                        if (strLine == "[SpMode_Menu_End]")
                         {
                             // Only the marker line is skipped here; the line read in its place
                             // then goes through the extended end check and, if the menu has
                             // started, becomes a row like any other line.
-                            text = streamReader.ReadLine();
+                            strLine = streamReader.ReadLine();
                         }
-                        if (text == "[SpMode_Ex_Menu_End]")
+                        if (strLine == "[SpMode_Ex_Menu_End]")
                         {
                             break;
                         }
@@ -80,17 +80,17 @@ namespace F11temp
                     // comes before that check, so the marker line itself never becomes a row
                     // title. Each later line, blank lines included, adds one row until an end
                     // marker is met.
-                    if (num == 1)
+                    if (iFlag == 1)
                     {
                         Grid.Rows.Add();
-                        Grid.Rows[num2].HeaderCell.Value = text;
-                        num2++;
+                        Grid.Rows[iIndex].HeaderCell.Value = strLine;
+                        iIndex++;
                     }
-                    if (text == "[SpMode_Menu]")
+                    if (strLine == "[SpMode_Menu]")
                     {
-                        num = 1;
+                        iFlag = 1;
                     }
-                    text = streamReader.ReadLine();
+                    strLine = streamReader.ReadLine();
                 }
             }
             catch
