@@ -17,8 +17,6 @@ namespace F11temp {
         /// </summary>
         private int CheckMachineGrid(DataGridView Grid, ParameterModule p)
         {
-            tabStruct[] dst = frmMainIFS.Machine_Table;
-
             for (int nRow = 0; nRow < Grid.Rows.Count; ++nRow)
             {
                 // An empty cell gives "" here. Every numeric Convert below throws on "", so an
@@ -29,7 +27,7 @@ namespace F11temp {
                 {
                     // The tag in the table picks the field, not the grid text. A tag that no case
                     // matches drops to default and leaves the row unused.
-                    switch (dst[nRow].strFlag)
+                    switch (Machine_Table[nRow].strFlag)
                     {
                         case "Buzzer Value":
                             // Only the first On/Off string gives volume 0. Every other text, even
@@ -43,35 +41,35 @@ namespace F11temp {
                             for (uint i = 0; i < str_TU.Length; i++)
                                 if (str == str_TU[i])
                                 {
-                                    pmSave.MachineParameter.lTempValueUnit = (uint)i;
+                                    pmSave.MachineParameter.lTempValueUnit = i;
                                     break;
                                 } break;
                         case "Language":
                             for (uint i = 0; i < str_Language.Length; i++)
                                 if (str == str_Language[i])
                                 {
-                                    pmSave.MachineParameter.lCurLangType = (uint)i;
+                                    pmSave.MachineParameter.lCurLangType = i;
                                     break;
                                 } break;
                         case "Monitor Position":
                             for (uint i = 0; i < str_MP.Length; i++)
                                 if (str == str_MP[i])
                                 {
-                                    pmSave.MachineParameter.lCurMonitorPos = (uint)i;
+                                    pmSave.MachineParameter.lCurMonitorPos = i;
                                     break;
                                 } break;
                         case "Dust Check":
                             for (uint i = 0; i < str_OnOff.Length; i++)
                                 if (str == str_OnOff[i])
                                 {
-                                    pmSave.MachineParameter.lOpenDustCheck = (uint)i;
+                                    pmSave.MachineParameter.lOpenDustCheck = i;
                                     break;
                                 } break;
                         case "Password Lock":
                             for (uint i = 0; i < str_OnOff.Length; i++)
                                 if (str == str_OnOff[i])
                                 {
-                                    pmSave.MachineParameter.lOpenPasswordLock = (uint)i;
+                                    pmSave.MachineParameter.lOpenPasswordLock = i;
                                     break;
                                 } break;
                         case "Monitor Shutdown":
@@ -90,7 +88,7 @@ namespace F11temp {
                             for (uint i = 0; i < str_OnOff.Length; i++)
                                 if (str == str_OnOff[i])
                                 {
-                                    pmSave.MachineParameter.lAutoHeaterOn = (uint)i;
+                                    pmSave.MachineParameter.lAutoHeaterOn = i;
                                     break;
                                 } break;
 
@@ -329,8 +327,6 @@ namespace F11temp {
         /// </summary>
         private void FillSpTempCol(DataGridView Grid, ParameterModule p, int Cnt)
         {
-            tabStruct[] dst = SpTemp_Table;
-
             // 按栏位添加参数值
             for (int i = 0; i < Grid.Rows.Count; ++i)
             {
@@ -338,7 +334,7 @@ namespace F11temp {
                 // their stored values.
                 if (p.SpliceTemp[Cnt].bModeDefine != 0)
                 {
-                    switch (dst[i].strFlag)
+                    switch (SpTemp_Table[i].strFlag)
                     {
                         case "EditTemplateName":
                             // The Edit* flags are shown through str_Enable, so each flag is used

@@ -77,13 +77,12 @@ namespace F11temp
         /// </summary>
         private void FillOptionGrid(DataGridView Grid, ParameterModule p)
         {
-            tabStruct[] tabN = SpOption_Table;
             uint lNum = 0;
             for (int i = 0; i < Grid.Rows.Count; i++)
             {
                 // A strFlag that matches no case gives 0. The row then shows the first OnOff text,
                 // the first XY text, or the number 0.
-                switch (tabN[i].strFlag)
+                switch (SpOption_Table[i].strFlag)
                 {
                     case "Auto Start": lNum = p.SpliceOptionParameter.lEnableAutoStart; break;
                     case "Pause 1": lNum = p.SpliceOptionParameter.lEnablePauseOne; break;
@@ -145,7 +144,7 @@ namespace F11temp
                     case "Reserved[35]": lNum = p.SpliceOptionParameter.Reserved[35]; break;
                     default: lNum = 0; break;
                 }
-                switch (tabN[i].type)
+                switch (SpOption_Table[i].type)
                 {
                     case (int)enumType.OnOff:
                         if (lNum < 0 || lNum > 1) lNum = 0;
@@ -180,7 +179,6 @@ namespace F11temp
         /// </summary>
         private int CheckOptionGrid(DataGridView Grid, ParameterModule p)
         {
-            tabStruct[] tabN = SpOption_Table;
             string strN;
             uint lNum = 5;
             int iChoice;
@@ -193,7 +191,7 @@ namespace F11temp
                     // A cell whose Value is null throws here. The outer catch turns that into the
                     // "Input wrong" message and -1.
                     strN = Grid.Rows[iChoice].Cells[0].Value.ToString();
-                    switch (tabN[iChoice].type)
+                    switch (SpOption_Table[iChoice].type)
                     {
                         case (int)enumType.OnOff:
                             // OnOff text is matched exactly against str_OnOff, and the matching
@@ -228,7 +226,7 @@ namespace F11temp
                                 lNum = 1;
                             break;
                     }
-                    switch (tabN[iChoice].strFlag)
+                    switch (SpOption_Table[iChoice].strFlag)
                     {
                         case "Auto Start": pmSave.SpliceOptionParameter.lEnableAutoStart = lNum; break;
                         case "Pause 1": pmSave.SpliceOptionParameter.lEnablePauseOne = lNum; break;
@@ -369,12 +367,11 @@ namespace F11temp
         /// </summary>
         private void FillMachineGrid(DataGridView Grid, ParameterModule p)
         {
-            tabStruct[] tabN = Machine_Table;
             uint lNum = 0, y = 0, m = 0, d = 0;
 
             for (int i = 0; i < Grid.Rows.Count; i++)
             {
-                switch (tabN[i].strFlag)
+                switch (Machine_Table[i].strFlag)
                 {
                     // Any nonzero buzzer value shows as the second OnOff text, not only 1.
                     case "Buzzer Value": Grid.Rows[i].Cells[0].Value = p.MachineParameter.lSysBuzzerVol != 0 ? str_OnOff[1] : str_OnOff[0];  break;

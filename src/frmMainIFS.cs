@@ -143,14 +143,13 @@ namespace F11temp
             // SpMode_Table[i], so the row order in the language file between the menu markers must
             // follow the table order. A file with more rows than the table has entries throws an
             // index error here.
-            tabStruct[] spMode_Table = SpMode_Table;
             for (int i = 0; i < Grid.Rows.Count; i++)
             {
                 // Checked once per row, though the result is the same for the whole column; every
                 // row of an undefined mode falls through to the blank below.
                 if (Convert.ToInt32(p.SpliceMode[Cnt].bModeDefine) != 0)
                 {
-                    switch (spMode_Table[i].strFlag)
+                    switch (SpMode_Table[i].strFlag)
                     {
                         case "Template":
                             // Byte arrays are decoded with the system ANSI code page, so any
