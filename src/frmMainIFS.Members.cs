@@ -41,7 +41,7 @@ namespace F11temp
         /// <summary>
         /// Lang Flag 0 as hex text, set when the machine grid is filled.
         /// </summary>
-        private string sLangurageFlag0;
+        private string sLanguageFlag0;
 
         /// <summary>
         /// Shows a message in the status bar.

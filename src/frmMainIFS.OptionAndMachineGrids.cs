@@ -451,9 +451,9 @@ namespace F11temp
                         // Shown as lowercase hex without a prefix or padding. For example, 255
                         // shows as "ff".
                         Grid.Rows[i].Cells[0].Value = Convert.ToString(lNum, 16);
-                        // Lang Flag 0 is also stored in sLangurageFlag0 as the same hex string.
+                        // Lang Flag 0 is also stored in sLanguageFlag0 as the same hex string.
                         // This happens only when that row is present in the table.
-                        sLangurageFlag0 = Convert.ToString(lNum, 16);
+                        sLanguageFlag0 = Convert.ToString(lNum, 16);
                         break;  
                     case "Lang Flag 1":
                         lNum = p.MachineParameter.lLangFlag1;
